@@ -1,4 +1,4 @@
-// Plays Unity's player for the scripts: builds their scene, runs its frames, prints the map and reads fingers.
+// Plays Unity's player: builds the scene, runs its frames, prints the map and reads fingers.
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -1,4 +1,4 @@
-// Stands in for the Unity engine, which does not run here: only the members that are called.
+// Stands in for Unity, which does not run here: only the members the scripts call.
 global using Vector2 = System.Numerics.Vector2;
 global using Vector3 = System.Numerics.Vector3;
 global using Mathf = System.MathF;
@@ -16,8 +16,7 @@ public class Object
 
     public static Object Instantiate(Object original, Vector3 position, Quaternion rotation)
     {
-        GameObject prefab = (GameObject)original;
-        GameObject copy = new GameObject(prefab.name, prefab.components.Select(c => c.GetType()).ToArray());
+        GameObject copy = new GameObject(original.name, ((GameObject)original).components.Select(c => c.GetType()).ToArray());
         copy.transform.position = position;
         return copy;
     }
@@ -77,11 +76,7 @@ public class Renderer : Component
 {
     private Material _material;
 
-    public Material material
-    {
-        get { return _material; }
-        set { _material = new Material { color = value.color }; }
-    }
+    public Material material { get => _material; set => _material = new Material { color = value.color }; }
 }
 
 public class Material : Object
@@ -93,10 +88,8 @@ public struct Color
 {
     public float r, g, b;
 
-    public static Color HSVToRGB(float H, float S, float V)
-    {
-        return new Color { r = Channel(5, H, S, V), g = Channel(3, H, S, V), b = Channel(1, H, S, V) };
-    }
+    public static Color HSVToRGB(float H, float S, float V) =>
+        new Color { r = Channel(5, H, S, V), g = Channel(3, H, S, V), b = Channel(1, H, S, V) };
 
     private static float Channel(float n, float H, float S, float V)
     {
@@ -129,7 +122,7 @@ public static class Random
 
 public static class Input
 {
-    public static Touch[] touches = new Touch[0];
+    public static Touch[] touches = { };
 
     public static int touchCount => touches.Length;
 

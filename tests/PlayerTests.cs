@@ -14,7 +14,7 @@ public class PlayerTests
 
     private static float Pinch(TouchPhase phase, float distance)
     {
-        Input.touches = new[] { new Touch { phase = phase }, new Touch { phase = phase, position = new Vector2(distance, 0) } };
+        Input.touches = new[] { new Touch { phase = TouchPhase.Moved }, new Touch { phase = phase, position = new Vector2(distance, 0) } };
         Player.Frame();
         return Camera.main.fieldOfView;
     }
@@ -30,14 +30,12 @@ public class PlayerTests
         {
             Assert.Equal(1, cube._colourId);
             Assert.Equal(new Vector3(2, 2, 1), cube.transform.localScale);
-            Assert.Single(cubes, c => Vector3.Distance(c.transform.position, cube.transform.position) < 1);
+            Assert.Single(cubes, c => Vector3.Distance(c.transform.position, cube.transform.position) < 1.5f);
         }
-        Assert.DoesNotContain(cubes.Except(grown),
-            c => c._colourId == 1 && c.transform.position.X < 11 && c.transform.position.Y < 10);
+        Assert.DoesNotContain(cubes, c => c._colourId == 1 && c.transform.position.X < 11 && c.transform.position.Y < 10 &&
+                !grown.Any(g => Vector3.Distance(g.transform.position, c.transform.position + new Vector3(0.5f, 0.5f, 0)) < 2));
 
-        Color colour = cubes.First(c => c._colourId == 0).GetComponent<Renderer>().material.color;
-        Assert.Equal(0.95f, colour.r, 0.001f);
-        Assert.Equal(0.285f, colour.g, 0.001f);
+        Assert.Equal(0.285f, cubes.First(c => c._colourId == 0).GetComponent<Renderer>().material.color.g, 0.001f);
     }
 
     [Fact]

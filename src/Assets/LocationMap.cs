@@ -52,6 +52,12 @@ public class LocationMap : MonoBehaviour
                                 {
                                     int c = _Grid[item1.Key][item2.Key]._colourId;
 
+                                    if (_Grid[item1.Key + 1][item2.Key]._colourSet || _Grid[item1.Key][item2.Key + 1]._colourSet ||
+                                        _Grid[item1.Key + 1][item2.Key + 1]._colourSet)
+                                    {
+                                        continue;
+                                    }
+
                                     _Grid[item1.Key + 1][item2.Key]._colourSet = true;
                                     _Grid[item1.Key][item2.Key + 1]._colourSet = true;
                                     _Grid[item1.Key + 1][item2.Key + 1]._colourSet = true;

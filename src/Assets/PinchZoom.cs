@@ -16,7 +16,7 @@ public class PinchZoom : MonoBehaviour
             Touch t1 = Input.GetTouch(0);
             Touch t2 = Input.GetTouch(1);
 
-            if (t1.phase == TouchPhase.Began &&
+            if (t1.phase == TouchPhase.Began ||
                 t2.phase == TouchPhase.Began)
             {
                 _lastDist = Vector2.Distance(t1.position, t2.position);
