@@ -50,8 +50,6 @@ public class LocationMap : MonoBehaviour
                             {
                                 try
                                 {
-                                    int c = _Grid[item1.Key][item2.Key]._colourId;
-
                                     if (_Grid[item1.Key + 1][item2.Key]._colourSet || _Grid[item1.Key][item2.Key + 1]._colourSet ||
                                         _Grid[item1.Key + 1][item2.Key + 1]._colourSet)
                                     {
