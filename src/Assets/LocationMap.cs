@@ -36,38 +36,38 @@ public class LocationMap : MonoBehaviour
             }
         }
 
-        foreach (var item1 in _Grid)
+        foreach (var column in _Grid)
         {
-            foreach (var item2 in item1.Value)
+            foreach (var cell in column.Value)
             {
-                if (item2.Value)
+                if (cell.Value)
                 {
-                    if (item2.Value.gameObject)
+                    if (cell.Value.gameObject)
                     {
-                        if (!item2.Value._colourSet)
+                        if (!cell.Value._colourSet)
                         {
-                            if (item2.Value._colourId == 1)
+                            if (cell.Value._colourId == 1)
                             {
                                 try
                                 {
-                                    if (_Grid[item1.Key + 1][item2.Key]._colourSet || _Grid[item1.Key][item2.Key + 1]._colourSet ||
-                                        _Grid[item1.Key + 1][item2.Key + 1]._colourSet)
+                                    if (_Grid[column.Key + 1][cell.Key]._colourSet || _Grid[column.Key][cell.Key + 1]._colourSet ||
+                                        _Grid[column.Key + 1][cell.Key + 1]._colourSet)
                                     {
                                         continue;
                                     }
 
-                                    _Grid[item1.Key + 1][item2.Key]._colourSet = true;
-                                    _Grid[item1.Key][item2.Key + 1]._colourSet = true;
-                                    _Grid[item1.Key + 1][item2.Key + 1]._colourSet = true;
+                                    _Grid[column.Key + 1][cell.Key]._colourSet = true;
+                                    _Grid[column.Key][cell.Key + 1]._colourSet = true;
+                                    _Grid[column.Key + 1][cell.Key + 1]._colourSet = true;
 
-                                    Destroy(_Grid[item1.Key + 1][item2.Key].gameObject);
-                                    Destroy(_Grid[item1.Key][item2.Key + 1].gameObject);
-                                    Destroy(_Grid[item1.Key + 1][item2.Key + 1].gameObject);
+                                    Destroy(_Grid[column.Key + 1][cell.Key].gameObject);
+                                    Destroy(_Grid[column.Key][cell.Key + 1].gameObject);
+                                    Destroy(_Grid[column.Key + 1][cell.Key + 1].gameObject);
 
-                                    _Grid[item1.Key][item2.Key].transform.localScale += new Vector3(1.0f, 1.0f, 0);
-                                    _Grid[item1.Key][item2.Key].transform.position   += new Vector3(0.5f, 0.5f, 0);
+                                    _Grid[column.Key][cell.Key].transform.localScale += new Vector3(1.0f, 1.0f, 0);
+                                    _Grid[column.Key][cell.Key].transform.position   += new Vector3(0.5f, 0.5f, 0);
 
-                                    _Grid[item1.Key][item2.Key]._colourSet = true;
+                                    _Grid[column.Key][cell.Key]._colourSet = true;
                                 }
                                 catch
                                 {
